@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;
+
+
+public class HttpTextLoader : MonoBehaviour {
+
+	// Use this for initialization
+	void Start ()
+	{
+		StartCoroutine(HttpGet("http://203.0.113.10/daemon.cgi?a=get&k=key1"));
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	IEnumerator HttpGet(string url)
+	{
+		WWW www = new WWW(url);
+		yield return StartCoroutine(CheckTimeOut(www, 5.0f));
+
+		if (www.error == null) {
+			Debug.Log(www.text);
+		} else {
+			Debug.Log(www.error);
+		}
+	}
+
+	IEnumerator CheckTimeOut(WWW www, float timeout){
+		float requestTime = Time.time;
+
+		// Waits one frame per loop until the request finishes or timeout seconds pass; a timed-out
+		// request is not cancelled.
+		while(!www.isDone){
+			if (Time.time - requestTime < timeout){
+				yield return null;
+			}else{
+				Debug.Log("TimeOut");//タイムアウト
+				break;
+			}
+		}
+		yield return null;
+	}
+}
