@@ -11,6 +11,9 @@ public static class Scenes {
 			new GameObject("SP", typeof(SpriteRenderer));
 			new GameObject("SpriteSwapper", typeof(SpriteSwapper));
 			return true;
+		case "http" when args.Length > 1:
+			new GameObject("HttpTextLoader", typeof(HttpTextLoader)).GetComponent<HttpTextLoader>().url = args[1];
+			return true;
 		}
 		return false;
 	}

@@ -3,11 +3,13 @@ using System.Collections;
 
 
 public class HttpTextLoader : MonoBehaviour {
+	// The key-value server's URL, set in the scene.
+	public string url = "http://203.0.113.10/daemon.cgi?a=get&k=key1";
 
 	// Use this for initialization
 	void Start ()
 	{
-		StartCoroutine(HttpGet("http://203.0.113.10/daemon.cgi?a=get&k=key1"));
+		StartCoroutine(HttpGet(url));
 	}
 
 	// Update is called once per frame
