@@ -10,7 +10,7 @@ using UnityEngine;
 public static class Program {
 	public static int Main(string[] args) {
 		if (!Scenes.Build(args)) {
-			Console.Error.WriteLine("usage: dotnet run --project example -- sprite | http URL");
+			Console.Error.WriteLine("usage: dotnet run --project example -- sprite | sevens | http URL");
 			return 2;
 		}
 		BlockingCollection<string> clicks = new BlockingCollection<string>();

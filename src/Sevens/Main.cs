@@ -325,8 +325,8 @@ namespace Sevens
 		      state = 4;
 		      return;
 		  }
-		  // Three players out means the current player is last and takes rank 3.
-		  if (finCount >= 3) {
+		  // Three players out: the next player still holding cards is last and takes rank 3.
+		  if (finCount >= 3 && zanCard(playerNo) != 0) {
 		      GetComponent<AudioSource>().PlayOneShot(seClip4);
 		      if (playerNo == 1) {
 			  anime1.SetBool("Lose",true); 
@@ -861,8 +861,8 @@ namespace Sevens
 		}
 	    }
 	    /// <summary>
-	    /// Exchange sort over myCardNo[start..end] by CardPower; end is inclusive, and j+1 never
-	    /// exceeds end since j &lt; i &lt;= end.
+	    /// Exchange sort over myCardNo[start..end] by CardPower; end is inclusive, and each j &lt; i
+	    /// is compared with i.
 	    /// </summary>
 	    void Sort(int start,int end)
 	     {
@@ -870,10 +870,10 @@ namespace Sevens
 		 {
 		     for (int j = start; j < i; j++)
 		     {
-			 if (CardPower(myCardNo[j]) > CardPower(myCardNo[j+1]))
+			 if (CardPower(myCardNo[j]) > CardPower(myCardNo[i]))
 			 {
-			     int temp = myCardNo[j+1];
-			     myCardNo[j+1] = myCardNo[j];
+			     int temp = myCardNo[i];
+			     myCardNo[i] = myCardNo[j];
 			     myCardNo[j] = temp;
 			 }
 		     }
