@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -35,8 +36,9 @@ public class SevensTests : IDisposable {
 		PlayerLoop.Frame();
 		bool moved = false;
 		for (int id = 0; id < 52; id++) {
-			moved |= Card(id).position != last[id];
-			last[id] = Card(id).position;
+			Vector3 position = Card(id).position;
+			moved |= position != last[id];
+			last[id] = position;
 		}
 		still = moved ? 0 : still + 1;
 	}
@@ -101,12 +103,13 @@ public class SevensTests : IDisposable {
 		Run(() => {
 			bool[] now = Table();
 			// A player who throws out puts the whole hand on the table.
-			if (SevensDown && !log.ToString().Substring(logged).Contains("threw out"))
+			StringBuilder shown = log.GetStringBuilder();
+			if (SevensDown && !shown.ToString(logged, shown.Length - logged).Contains("threw out"))
 				for (int id = 0; id < 52; id++)
 					if (now[id] && !before[id])
 						Assert.True(Fits(id, before), "card " + id + " was laid where it doesn't fit");
 			before = now;
-			logged = log.ToString().Length;
+			logged = shown.Length;
 			return Move(now);
 		});
 	}
