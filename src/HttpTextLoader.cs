@@ -22,18 +22,21 @@ public class HttpTextLoader : MonoBehaviour {
 		WWW www = new WWW(url);
 		yield return StartCoroutine(CheckTimeOut(www, 5.0f));
 
-		if (www.error == null) {
+		if (!www.isDone) {
+			// CheckTimeOut has logged the timeout.
+		} else if (www.error == null) {
 			Debug.Log(www.text);
 		} else {
 			Debug.Log(www.error);
 		}
+		www.Dispose();
 	}
 
 	IEnumerator CheckTimeOut(WWW www, float timeout){
 		float requestTime = Time.time;
 
-		// Waits one frame per loop until the request finishes or timeout seconds pass; a timed-out
-		// request is not cancelled.
+		// Waits one frame per loop until the request finishes or timeout seconds pass; HttpGet
+		// then disposes the request, which cancels one that timed out.
 		while(!www.isDone){
 			if (Time.time - requestTime < timeout){
 				yield return null;

@@ -55,7 +55,7 @@ public class HttpTests {
 		PlayerLoop.Frame();
 		Assert.Equal("TimeOut\n", log.ToString());
 		PlayerLoop.Frame();
-		Assert.Equal("TimeOut\n\n", log.ToString());
+		Assert.Equal("TimeOut\n", log.ToString());
 		silent.Stop();
 	}
 }
