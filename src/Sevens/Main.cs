@@ -76,11 +76,11 @@ namespace Sevens
 	      ch2 = GameObject.Find("halfup_sailor").GetComponent<Player>();
 	      ch3 = GameObject.Find("Alicia_solid").GetComponent<Player>();
 	      Cards = GameObject.Find("Cards");
-	      pass = new int[4];
+	      pass = new int[playerMax];
 	      cardNo = new int[52];
 	      baCardNo = new int[52];
-	      rank = new int[4];
-	      point = new int[4];
+	      rank = new int[playerMax];
+	      point = new int[playerMax];
 	      point[0] = PlayerPrefs.GetInt("player0");
 	      point[1] = PlayerPrefs.GetInt("player1");
 	      point[2] = PlayerPrefs.GetInt("player2");
@@ -160,7 +160,7 @@ namespace Sevens
 		  baCard[i + deliverMax * 3].name="baCard "+i+39;
 	      }
 	      yama = GameObject.Find("Yama");
-	      Text = new GameObject[4];
+	      Text = new GameObject[playerMax];
 	      GameObject _t = (GameObject)Resources.Load("Text");
 	      for (int i = 0; i <= playerMax-1; i++)
 	      {
@@ -168,7 +168,7 @@ namespace Sevens
 		  Text[i] = Instantiate(_t, pos, Quaternion.Euler(90,0,0), _camera.transform);
      		  Text[i].GetComponent<TextMesh>().text = string.Empty;
 	      }
-	      playerName = new string[4];
+	      playerName = new string[playerMax];
 	      if (!English) {
 		  playerName[0] = "あなた";
 		  playerName[1] = "Unityちゃん";
@@ -233,7 +233,7 @@ namespace Sevens
 	      Refresh2();
 	      if (state == -1)
 		  return;
-	      for (int i = 0; i <= 3; i++)
+	      for (int i = 0; i <= playerMax-1; i++)
 	      {
 		  if (Text[i].GetComponent<TextMesh>().text != string.Empty)
 		      if (Text[i].transform.position.x > -25)
@@ -270,7 +270,7 @@ namespace Sevens
 		  // playerNo wraps, so hand index is deliverMax * playerNo + no.
 		  if (yamaTop < 0){
 		      state = 1;
-		      playerNo = Random.Range(0, 4);
+		      playerNo = Random.Range(0, playerMax);
 		      return;
 		  }
 		  if (playerNo  >= playerMax) {
@@ -321,7 +321,7 @@ namespace Sevens
 		  }
 		  dispInfo();
 		  // Hand ends when every player has either gone out or thrown out.
-		  if (finCount + endCount >= 4) {
+		  if (finCount + endCount >= playerMax) {
 		      state = 4;
 		      return;
 		  }
@@ -587,14 +587,14 @@ namespace Sevens
 		  else
 		      SetActive("Panel",true);
 		  string s = string.Empty;
-		  for (int i = 0; i < 4; i ++) {
+		  for (int i = 0; i < playerMax; i ++) {
 		      // Round score is (3 - i)^2 + 1: 10, 5, 2, 1 for ranks 1 to 4, added to the totals
 		      // stored under keys player0..player3.
-		      point[rank[i]] = point[rank[i]] + ((4-1-i)*(4-1-i)+1);
+		      point[rank[i]] = point[rank[i]] + ((playerMax-1-i)*(playerMax-1-i)+1);
 		      if (English) 
-			  s += EnglishRank(i + 1) + " " + playerName[rank[i]] +  " \u3000 " + ((4-1-i)*(4-1-i)+1) + " (" + point[rank[i]] + ")pts\n";
+			  s += EnglishRank(i + 1) + " " + playerName[rank[i]] +  " \u3000 " + ((playerMax-1-i)*(playerMax-1-i)+1) + " (" + point[rank[i]] + ")pts\n";
 		      else
-			  s += (i + 1) + "位 " + playerName[rank[i]] +  " \u3000 " + ((4-1-i)*(4-1-i)+1) + " (" + point[rank[i]] + ")点\n";
+			  s += (i + 1) + "位 " + playerName[rank[i]] +  " \u3000 " + ((playerMax-1-i)*(playerMax-1-i)+1) + " (" + point[rank[i]] + ")点\n";
 		  }
 		  if (English) 
 		      GameObject.Find("Canvas/PanelE/Text").GetComponent<Text>().text = s;
@@ -747,14 +747,14 @@ namespace Sevens
 	    /// </summary>
 	    void Nagedashi() {
 		string s = string.Empty;
-		for (int i = playerNo*13; i <= playerNo*13+12; i++) {
+		for (int i = playerNo*deliverMax; i <= playerNo*deliverMax+deliverMax-1; i++) {
 		    s += myCardNo[i]+" ";
 		}   
-		for (int i = playerNo*13; i <= playerNo*13+12; i++) {
+		for (int i = playerNo*deliverMax; i <= playerNo*deliverMax+deliverMax-1; i++) {
 		    if (myCardNo[i] != 99) {
 			int num = CardNum(myCardNo[i]);
 			int type = CardType(myCardNo[i]);
-			int no2 = 13 * type + num;
+			int no2 = deliverMax * type + num;
 			card[myCardNo[i]].transform.rotation = baCard[no2].transform.rotation;
 			card[myCardNo[i]].transform.position = baCard[no2].transform.position;
 			myCardNo[i] = 99;
@@ -793,7 +793,7 @@ namespace Sevens
 		{
 		    baCardNo[i] = 0;
 		}
-		for (int i = 0; i <= 3; i++) {
+		for (int i = 0; i <= playerMax-1; i++) {
 		    rank[i] = 0;
 		    pass[i] = 0;
 		    dispInfo();
@@ -850,7 +850,7 @@ namespace Sevens
 	    /// </summary>
 	    void Refresh(){
 		for (int i = 0; i < playerMax; i++)
-		    Sort(deliverMax*i,deliverMax*i+12);
+		    Sort(deliverMax*i,deliverMax*i+deliverMax-1);
 		// 整列後の位置
 		for (int i = 0; i <= 51; i++)
 		{
@@ -985,7 +985,7 @@ namespace Sevens
 	    /// that holds back cards. A seven in hand is always returned first, before scoring.
 	    /// </summary>
 	    int sevensAI() {
-		for (int i = playerNo*13; i <= playerNo*13+12; i++) {
+		for (int i = playerNo*deliverMax; i <= playerNo*deliverMax+deliverMax-1; i++) {
 		    if (myCardNo[i] == 99)
 			continue;
 		    if (CardNum(myCardNo[i]) == 6) {
@@ -994,12 +994,12 @@ namespace Sevens
 		}
 		int maxPoint = -10000;
 		int n = -1;
-		for (int i = playerNo*13; i <= playerNo*13+12; i++) {
+		for (int i = playerNo*deliverMax; i <= playerNo*deliverMax+deliverMax-1; i++) {
 		    if (myCardNo[i] == 99)
 			continue;
 		    int num = CardNum(myCardNo[i]);
 		    int type = CardType(myCardNo[i]);
-		    int no = 13 * type + num;
+		    int no = deliverMax * type + num;
 		    if (dropOk(myCardNo[i])) {
 			int point = getPoint(i);
 			if (point > maxPoint) {
@@ -1032,7 +1032,7 @@ namespace Sevens
 	    }
 	    int ableCardCount(){
 		int n = 0;
-		for (int i = playerNo * 13; i <= playerNo*13+12; i++) {
+		for (int i = playerNo*deliverMax; i <= playerNo*deliverMax+deliverMax-1; i++) {
 		    if (myCardNo[i] == 99)
 			continue;
 		    // 出せるカードか判断
@@ -1052,7 +1052,7 @@ namespace Sevens
 		int point = 0;
 		int num = CardNum(myCardNo[no]);
 		int type = CardType(myCardNo[no]);
-		int cno = 13 * type + num;
+		int cno = deliverMax * type + num;
 		bool isGood = true;
 		// ANAは常に出す
 		if (num == 12 || num == 0)
@@ -1101,7 +1101,7 @@ namespace Sevens
 	    /// </summary>
 	    bool isHaveCard(int no){
 		// 自分のカードに含まれるか
-		for (int i = playerNo * 13; i <= playerNo*13+12; i++) {
+		for (int i = playerNo*deliverMax; i <= playerNo*deliverMax+deliverMax-1; i++) {
 		    if (myCardNo[i] == no)
 			return true;
 		}
@@ -1114,7 +1114,7 @@ namespace Sevens
 		// 場にでているか
 		int num = CardNum(no);
 		int type = CardType(no);
-		int no2 = 13 * type + num;
+		int no2 = deliverMax * type + num;
 		if (baCardNo[no2] == 1)
 		    return true;
 		return false;
@@ -1131,7 +1131,7 @@ namespace Sevens
 		    }
 	    }
 	    void dispInfo(){
-		for (int i = 0; i <= 3; i++) {
+		for (int i = 0; i <= playerMax-1; i++) {
 		    if (English) {
 			if (pass[i] == 4) {
 			    log(i, "\nThrew out " + point[i] + "pts");
