@@ -290,14 +290,14 @@ namespace Sevens
 		      if (ch2.weight >= 0.6f) {
 			  ch2.weight = 0.6f;
 		      }
-		      ch2.GetComponent<Player>().LookTarget = card[cardNo[yamaTop]];
+		      ch2.LookTarget = card[cardNo[yamaTop]];
 		  }
 		  if (playerNo == 3) {
 		      ch3.weight += Time.deltaTime*speed2;
 		      if (ch3.weight >= 0.6f) {
 			  ch3.weight = 0.6f;
 		      }
-		      ch3.GetComponent<Player>().LookTarget = card[cardNo[yamaTop]];
+		      ch3.LookTarget = card[cardNo[yamaTop]];
 		  }
 		  card[cardNo[yamaTop]].transform.rotation = Quaternion.Slerp(card[cardNo[yamaTop]].transform.rotation, myCard[deliverMax * playerNo + no].transform.rotation, Time.deltaTime*speed*3);
 		  card[cardNo[yamaTop]].transform.position = Vector3.Slerp(card[cardNo[yamaTop]].transform.position, myCard[deliverMax * playerNo + no].transform.position+Vector3.up*no* cardAtumi, Time.deltaTime*speed*3);
@@ -372,9 +372,6 @@ namespace Sevens
 		      for (int i = playerNo * deliverMax; i <= playerNo * deliverMax + deliverMax-1; i++) {
 			  if (myCardNo[i] == 99)
 			      continue;
-			  int num = CardNum(myCardNo[i]);
-			  int type = CardType(myCardNo[i]);
-			  int cno = deliverMax * type + num;
 			  if (dropOk(myCardNo[i])) {
 			      int pnt = getPoint(i);
 			      s += CardName(myCardNo[i])+"="+pnt+",";
@@ -551,8 +548,8 @@ namespace Sevens
 		      myCardNo[no] = 99;
 		      Refresh();
 		      if (playerNo >= 1) {
-			  if (UnityEngine.Random.Range(0, 1000) < 250) {
-			      if (UnityEngine.Random.Range(0, 1000) < 500) {
+			  if (Random.Range(0, 1000) < 250) {
+			      if (Random.Range(0, 1000) < 500) {
 				  if (playerNo == 1) {
 				      anime1.SetTrigger("Act1"); 
 				  }
@@ -633,9 +630,6 @@ namespace Sevens
 			  {
 			      if (myCard[i].name == g.name) {
 				  if (myCardNo[i] != 99){
-				      int num = CardNum(myCardNo[i]);
-				      int type = CardType(myCardNo[i]);
-				      int cno = deliverMax * type + num;
 				      if (dropOk(myCardNo[i])) {
 					  no = i;
 					  state = 3;
@@ -918,12 +912,10 @@ namespace Sevens
 	    int CardNum(int no){
 		// Card id encodes rank as id / 4 and suit as id % 4, so ids 24..27 are the four sevens
 		// (num 6) and num runs 0..12.
-		int num = no / 4 ;
-		return num;
+		return no / 4;
 	    }
 	    int CardType(int no) {
-		int type = no % 4;
-		return type;
+		return no % 4;
 	    }
 	    string CardName(int no) {
 		string type= string.Empty;
@@ -997,9 +989,6 @@ namespace Sevens
 		for (int i = playerNo*deliverMax; i <= playerNo*deliverMax+deliverMax-1; i++) {
 		    if (myCardNo[i] == 99)
 			continue;
-		    int num = CardNum(myCardNo[i]);
-		    int type = CardType(myCardNo[i]);
-		    int no = deliverMax * type + num;
 		    if (dropOk(myCardNo[i])) {
 			int point = getPoint(i);
 			if (point > maxPoint) {
@@ -1051,8 +1040,6 @@ namespace Sevens
 	    int getPoint(int no) {
 		int point = 0;
 		int num = CardNum(myCardNo[no]);
-		int type = CardType(myCardNo[no]);
-		int cno = deliverMax * type + num;
 		bool isGood = true;
 		// ANAは常に出す
 		if (num == 12 || num == 0)
