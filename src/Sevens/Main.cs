@@ -365,19 +365,6 @@ namespace Sevens
 		      else if (playerNo != 0) 
 			  timer = Random.Range(1.5f, 3.5f);
 		  }
-		  string s;
-		  if (playerNo == 0) {
-		      // 出せるカードリスト
-		      s = turn + "]#" + playerNo + ":";
-		      for (int i = playerNo * deliverMax; i <= playerNo * deliverMax + deliverMax-1; i++) {
-			  if (myCardNo[i] == 99)
-			      continue;
-			  if (dropOk(myCardNo[i])) {
-			      int pnt = getPoint(i);
-			      s += CardName(myCardNo[i])+"="+pnt+",";
-			  }
-		      }
-		  }
 		  ch1.weight = 0;
 		  ch2.weight = 0;
 		  ch3.weight = 0;
@@ -740,10 +727,6 @@ namespace Sevens
 	    /// other players' cards playable.
 	    /// </summary>
 	    void Nagedashi() {
-		string s = string.Empty;
-		for (int i = playerNo*deliverMax; i <= playerNo*deliverMax+deliverMax-1; i++) {
-		    s += myCardNo[i]+" ";
-		}   
 		for (int i = playerNo*deliverMax; i <= playerNo*deliverMax+deliverMax-1; i++) {
 		    if (myCardNo[i] != 99) {
 			int num = CardNum(myCardNo[i]);
