@@ -46,7 +46,7 @@ namespace Sevens
 	private Player ch1;
 	private Player ch2;
 	private Player ch3;
-	private float plyaerDistance = 3.2f;
+	private float playerDistance = 3.2f;
 	public AudioClip seClip1;
 	public AudioClip seClip2;
 	public AudioClip seClip3;
@@ -86,31 +86,31 @@ namespace Sevens
 	      point[2] = PlayerPrefs.GetInt("player2");
 	      point[3] = PlayerPrefs.GetInt("player3");
 	      card = new GameObject[53];
-	      GameObject _c = (GameObject)Resources.Load("Card");
+	      GameObject cardPrefab = (GameObject)Resources.Load("Card");
 	      // Both loops together fill card[0..51] with one textured object each; the split into two
 	      // ranges is only a boundary at index deliverMax-4.
 	      for (int i = 0; i <= deliverMax-1-4; i++)
 	      {
 		  var pos = new Vector3(0, 1000, 0);
-		  card[i] = Instantiate(_c, pos, Quaternion.Euler(0, 0, 0), Cards.transform);
+		  card[i] = Instantiate(cardPrefab, pos, Quaternion.Euler(0, 0, 0), Cards.transform);
 		  card[i].transform.GetComponent<Renderer>().material.mainTexture = Resources.Load<Texture2D>("trump2/trumpCards2_" + (i+1));
 		  card[i].name ="card "+i;
 	      }
 	      for (int i = deliverMax-4; i <= deliverMax*playerMax-1; i++)
 	      {
 		  var pos = new Vector3(0, 1000, 0);
-		  card[i] = Instantiate(_c, pos, Quaternion.Euler(0, 0, 0), Cards.transform);
+		  card[i] = Instantiate(cardPrefab, pos, Quaternion.Euler(0, 0, 0), Cards.transform);
 		  card[i].transform.GetComponent<Renderer>().material.mainTexture = Resources.Load<Texture2D>("trump2/trumpCards2_" + (i+1));
 		  card[i].name ="card "+i;
 	      }
 	      myCard = new GameObject[deliverMax * playerMax+1];
 	      myCardNo = new int[52];
 	      myCardSelectedNo = new int[52];
-	      GameObject _d = (GameObject)Resources.Load("CardPos");
+	      GameObject cardPosPrefab = (GameObject)Resources.Load("CardPos");
 	      for (int i = 0; i <= deliverMax-1; i++)
 	      {
 		  var pos = new Vector3(-2.5f+leftPos + (i + 1) * cardSpacing, 1f, -2f+BottomPos);
-		  myCard[i] = Instantiate(_d, pos, Quaternion.Euler(20, 0, 0), _camera.transform);
+		  myCard[i] = Instantiate(cardPosPrefab, pos, Quaternion.Euler(20, 0, 0), _camera.transform);
 		  myCard[i].name="myCard "+i;
 	      }
 	      // Slots 13..25 are player 1's hand markers; 26..38 are player 2's and 39..51 are player
@@ -118,54 +118,54 @@ namespace Sevens
 	      for (int i = 0; i <= deliverMax-1; i++)
 	      {
 		  var pos = new Vector3(leftPos+1, 1+BottomPos + i * cardSpacing2, -4+myCardHeight+i*0.02f);
-		  myCard[(i + deliverMax)] = Instantiate(_d, pos, Quaternion.Euler(0, 0, 90), Cards.transform);
+		  myCard[(i + deliverMax)] = Instantiate(cardPosPrefab, pos, Quaternion.Euler(0, 0, 90), Cards.transform);
 		  myCard[i + deliverMax].name="myCard "+ (i + deliverMax);
 	      }
 	      for (int i = 0; i <= deliverMax-1; i++)
 	      {
 		  var pos = new Vector3(RightPos-2.5f-(i + 1) * cardSpacing2, -4+myCardHeight, -3.5f);
-		  myCard[i + deliverMax * 2] = Instantiate(_d, pos, Quaternion.Euler(0, 180, 180), Cards.transform);
+		  myCard[i + deliverMax * 2] = Instantiate(cardPosPrefab, pos, Quaternion.Euler(0, 180, 180), Cards.transform);
 		  myCard[i + deliverMax * 2].name="myCard "+(i + deliverMax*3);
 	      }
 	      for (int i = 0; i <= deliverMax-1; i++)
 	      {
 		  var pos = new Vector3(RightPos-1, 1+BottomPos + i * cardSpacing2, -4+myCardHeight+i*0.02f);
-		  myCard[i + deliverMax * 3] = Instantiate(_d, pos, Quaternion.Euler(0, 0, -90), Cards.transform);
+		  myCard[i + deliverMax * 3] = Instantiate(cardPosPrefab, pos, Quaternion.Euler(0, 0, -90), Cards.transform);
 		  myCard[i + deliverMax * 3].name="myCard "+(i + deliverMax*2);
 	      }
 	      baCard = new GameObject[deliverMax * playerMax + 1];
-	      GameObject _e = (GameObject)Resources.Load("baCardPos");
+	      GameObject baCardPosPrefab = (GameObject)Resources.Load("baCardPos");
 	      for (int i = 0; i <= deliverMax-1; i++)
 	      {
 		  var pos = new Vector3(leftPos + i * cardSpacing3, -2f+myCardHeight+i*0.05f, topPos-3.4f);
-		  baCard[i] = Instantiate(_e, pos, Quaternion.Euler(0,0,0), _camera.transform);
+		  baCard[i] = Instantiate(baCardPosPrefab, pos, Quaternion.Euler(0,0,0), _camera.transform);
 		  baCard[i].name="baCard "+i;
 	      }
 	      for (int i = 0; i <= deliverMax-1; i++)
 	      {
 		  var pos = new Vector3(leftPos + i * cardSpacing3, -2f+myCardHeight+i*0.05f, topPos-5f);
-		  baCard[i + deliverMax] = Instantiate(_e, pos, Quaternion.Euler(0,0,0), _camera.transform);
+		  baCard[i + deliverMax] = Instantiate(baCardPosPrefab, pos, Quaternion.Euler(0,0,0), _camera.transform);
 		  baCard[i+deliverMax].name="baCard "+i+13;
 	      }
 	      for (int i = 0; i <= deliverMax-1; i++)
 	      {
 		  var pos = new Vector3(leftPos + i * cardSpacing3, -2f+myCardHeight+i*0.05f, topPos-6.6f);
-		  baCard[i + deliverMax * 2] = Instantiate(_e, pos, Quaternion.Euler(0,0,0), _camera.transform);
+		  baCard[i + deliverMax * 2] = Instantiate(baCardPosPrefab, pos, Quaternion.Euler(0,0,0), _camera.transform);
 		  baCard[i + deliverMax * 2].name="baCard "+i+26;
 	      }
 	      for (int i = 0; i <= deliverMax-1; i++)
 	      {
 		  var pos = new Vector3(leftPos + i * cardSpacing3, -2f+myCardHeight+i*0.05f, topPos-8.2f);
-		  baCard[i + deliverMax * 3] = Instantiate(_e, pos, Quaternion.Euler(0,0,0), _camera.transform);
+		  baCard[i + deliverMax * 3] = Instantiate(baCardPosPrefab, pos, Quaternion.Euler(0,0,0), _camera.transform);
 		  baCard[i + deliverMax * 3].name="baCard "+i+39;
 	      }
 	      yama = GameObject.Find("Yama");
 	      Text = new GameObject[playerMax];
-	      GameObject _t = (GameObject)Resources.Load("Text");
+	      GameObject textPrefab = (GameObject)Resources.Load("Text");
 	      for (int i = 0; i <= playerMax-1; i++)
 	      {
 		  var pos = new Vector3(-10, 0, 1.37f);
-		  Text[i] = Instantiate(_t, pos, Quaternion.Euler(90,0,0), _camera.transform);
+		  Text[i] = Instantiate(textPrefab, pos, Quaternion.Euler(90,0,0), _camera.transform);
      		  Text[i].GetComponent<TextMesh>().text = string.Empty;
 	      }
 	      playerName = new string[playerMax];
